@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using _2025._01._30;
+
+namespace _2025._02._12
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        public MainWindow()
+        {
+            InitializeComponent();
+            var konyvek = Konyvek();
+            foreach (var konyv in konyvek)
+            {
+                KonyvekListView.Items.Add(konyv.Cim);
+            }
+        }
+        public List<Book> Konyvek()
+        {
+            List<Book> books = new List<Book>();
+            StreamReader sr = new StreamReader("konyvek.txt");
+            string sor = sr.ReadLine();
+            while (sor != null)
+            {
+                string[] forgatott = sor.Split(";");
+                Book b = new Book(forgatott[0], forgatott[1], int.Parse(forgatott[2]), int.Parse(forgatott[3]));
+                books.Add(b);
+                sor = sr.ReadLine();
+            }
+            sr.Close();
+            return books;
+        }
+
+        private void TorlesButton_Click(object sender, RoutedEventArgs e)
+        {
+            if (KonyvekListView.SelectedValue == null)
+            {
+                return;
+            }
+            List<Book> books = Konyvek();
+            foreach (var book in books)
+            {
+                if (book.Cim == KonyvekListView.SelectedValue.ToString())
+                {
+                    books.Remove(book);
+                    KonyvekListView.Items.RemoveAt(KonyvekListView.SelectedIndex);
+                    break;
+                }
+            }
+            FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
+            StreamWriter sd = new StreamWriter(fs);
+            foreach (var book in books)
+            {
+                sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+            }
+            sd.Close();
+            fs.Close();
+        }
+
+        private void ModositasButton_Click(object sender, RoutedEventArgs e)
+        {
+
+        }
+    }
+}
