@@ -58,6 +58,8 @@ namespace Tesztek
         [Fact]
         public void Felvetel_HibasAdatotNemIrFajlba()
         {
+            Assert.Contains("Minden érték megadása kötelező", Futtatas("1\n\nValaki\n2000\n3\n"));
+            Assert.Equal(2, Sorok().Length);
             Assert.Contains("Hiba történt", Futtatas("1\nAbigél\nSzabó Magda\nezer\n4\n"));
             Assert.Equal(2, Sorok().Length);
         }

@@ -38,7 +38,7 @@ namespace _2025._01._30
                 Console.Write("Darabszám: ");
                 int darabszam = int.Parse(Console.ReadLine());
 
-                if (konyvCim == null || szerzo == null)
+                if (string.IsNullOrEmpty(konyvCim) || string.IsNullOrEmpty(szerzo))
                 {
                     Console.WriteLine("Minden érték megadása kötelező");
                 }
@@ -64,7 +64,7 @@ namespace _2025._01._30
             Console.WriteLine("Kérlek, add meg a könyv címét!");
             string keresettKonyv = Console.ReadLine();
 
-            if (keresettKonyv != null)
+            if (!string.IsNullOrEmpty(keresettKonyv))
             {
                 foreach (var book in books)
                 {
@@ -107,7 +107,7 @@ namespace _2025._01._30
             string meglevoKonyvCim = Console.ReadLine();
             try
             {
-                if (meglevoKonyvCim == null)
+                if (string.IsNullOrEmpty(meglevoKonyvCim))
                 {
                     Console.WriteLine("Könyvcím megadása kötelező!");
                 }
