@@ -65,7 +65,40 @@ namespace _2025._02._12
 
         private void ModositasButton_Click(object sender, RoutedEventArgs e)
         {
-
+            if (KonyvekListView.SelectedValue == null)
+            {
+                return;
+            }
+            try
+            {
+                int kiadasEve = int.Parse(KiadasEveTextBox.Text);
+                int darabszam = int.Parse(DarabszamTextBox.Text);
+                List<Book> books = Konyvek();
+                foreach (var book in books)
+                {
+                    if (book.Cim == KonyvekListView.SelectedValue.ToString())
+                    {
+                        book.Cim = CimTextBox.Text;
+                        book.Szerzo = SzerzoTextBox.Text;
+                        book.Kiadas_eve = kiadasEve;
+                        book.Darabszam = darabszam;
+                        KonyvekListView.Items[KonyvekListView.SelectedIndex] = book.Cim;
+                        break;
+                    }
+                }
+                FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
+                StreamWriter sd = new StreamWriter(fs);
+                foreach (var book in books)
+                {
+                    sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+                }
+                sd.Close();
+                fs.Close();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"Hiba történt: {ex}");
+            }
         }
     }
 }
