@@ -14,8 +14,8 @@ namespace _2025._01._30
             string sor = sr.ReadLine();
             while (sor != null)
             {
-                string[] forgatott = sor.Split(";");
-                Book b = new Book(forgatott[0], forgatott[1], int.Parse(forgatott[2]), int.Parse(forgatott[3]));
+                string[] adatok = sor.Split(";");
+                Book b = new Book(adatok[0], adatok[1], int.Parse(adatok[2]), int.Parse(adatok[3]));
                 books.Add(b);
                 sor = sr.ReadLine();
             }
