@@ -45,9 +45,9 @@ namespace _2025._01._30
                 else
                 {
                     FileStream fs = new FileStream("konyvek.txt", FileMode.Append, FileAccess.Write);
-                    StreamWriter sd = new StreamWriter(fs);
-                    sd.WriteLine($"{konyvCim};{szerzo};{kiadasEve};{darabszam}");
-                    sd.Close();
+                    StreamWriter sw = new StreamWriter(fs);
+                    sw.WriteLine($"{konyvCim};{szerzo};{kiadasEve};{darabszam}");
+                    sw.Close();
                     fs.Close();
                     Console.WriteLine("Új könyv sikeresen felvéve!");
                 }
@@ -134,12 +134,12 @@ namespace _2025._01._30
                         }
                     }
                     FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
-                    StreamWriter sd = new StreamWriter(fs);
+                    StreamWriter sw = new StreamWriter(fs);
                     foreach (var book in books)
                     {
-                        sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+                        sw.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
                     }
-                    sd.Close();
+                    sw.Close();
                     fs.Close();
                     Console.WriteLine("Könyv módosítása sikeres!");
                 }
@@ -168,12 +168,12 @@ namespace _2025._01._30
             if (books.Count < sor)
             {
                 FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
-                StreamWriter sd = new StreamWriter(fs);
+                StreamWriter sw = new StreamWriter(fs);
                 foreach (var book in books)
                 {
-                    sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+                    sw.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
                 }
-                sd.Close();
+                sw.Close();
                 fs.Close();
                 Console.WriteLine("Könyv törlése sikeres!");
             }

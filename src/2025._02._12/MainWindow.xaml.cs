@@ -54,12 +54,12 @@ namespace _2025._02._12
                 }
             }
             FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
-            StreamWriter sd = new StreamWriter(fs);
+            StreamWriter sw = new StreamWriter(fs);
             foreach (var book in books)
             {
-                sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+                sw.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
             }
-            sd.Close();
+            sw.Close();
             fs.Close();
         }
 
@@ -87,12 +87,12 @@ namespace _2025._02._12
                     }
                 }
                 FileStream fs = new FileStream("konyvek.txt", FileMode.Create, FileAccess.Write);
-                StreamWriter sd = new StreamWriter(fs);
+                StreamWriter sw = new StreamWriter(fs);
                 foreach (var book in books)
                 {
-                    sd.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
+                    sw.WriteLine($"{book.Cim};{book.Szerzo};{book.Kiadas_eve};{book.Darabszam}");
                 }
-                sd.Close();
+                sw.Close();
                 fs.Close();
             }
             catch (Exception ex)
