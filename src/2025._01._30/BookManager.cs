@@ -96,7 +96,7 @@ namespace _2025._01._30
                 Console.WriteLine($"Kiadás éve: {book.Kiadas_eve}");
                 Console.WriteLine($"Darabszám: {book.Darabszam}");
                 Console.WriteLine("-------------------------------------");
-            };
+            }
         }
         public void Modositas(List<Book> books)
         {
